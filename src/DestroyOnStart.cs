@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DestroyOnStart : MonoBehaviour {
+	void Awake () {
+		Destroy(gameObject);
+	}
+}

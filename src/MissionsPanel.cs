@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class MissionsPanel : BaseMenu {
+	public Mission[] mission;
+	private const int totalMission=10;
+	// Use this for initialization
+	void Start () {
+		for (int i = 0; i < totalMission+1; i++) {
+			switch (PlayerPrefs.GetString ("Mission" + i)) {
+			case "Unlocked":
+				mission [i].coinsBtn.GetComponent<UnityEngine.UI.Button> ().interactable = true;
+				MainMenuScreen.Instance.missionBtn.GetComponent<TransitionScale>().enabled=true;
+				MainMenuScreen.Instance.missionCompleteSplash.SetActive (true);
+				MainMenuScreen.Instance.missionBtn.GetComponent<TransitionScale> ().playForward ();
+		
+				break;
+			case "locked":
+				mission [i].coinsBtn.GetComponent<UnityEngine.UI.Button> ().interactable = false;
+				break;
+			 case "Completed":mission [i].coinsBtn.SetActive (false);
+				mission [i].tick.SetActive (true);
+				break;
+			}
+					}
+
+	}
+
+public void HomeBtnCallBack()
+	{
+		MenuManager.Instance.PopMenu();
+		
+	}
+
+}
