@@ -52,8 +52,8 @@ public class DoubleTapPowerController : MonoBehaviour
         }
         else
         {
-            // When coins are short, the coin button is hidden and nothing is spent.
-            coinBtn.SetActive(false);
+            // When coins are short, the not-enough-coins message is shown and nothing is spent.
+            notEnoghCoins.SetActive(true);
         }
     }
 

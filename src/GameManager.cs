@@ -179,6 +179,7 @@ public class GameManager : MonoBehaviour
     }
     public void TotalCoinsUpdate (int value)
     {
+        total_Coins_Text_MainMenu.text = value.ToString();
     }
     void stopUIDirtyState()
     {

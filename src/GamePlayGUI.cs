@@ -118,4 +118,18 @@ public class GamePlayGUI : MonoBehaviour
 	{
 		MenuManager.Instance.PushMenu(GameManager.GameState.GameOver);
 	}
+
+	/// <summary>
+	/// Loads the scene again; checkFromGameOver makes GamePlayManager.Start begin the run at once.
+	/// </summary>
+	public void RestartButtonClicked()
+	{
+		ScriptDontDestory.Instance.checkFromGameOver = true;
+		GameManager.Instance.BackToState(GameManager.GameState.MainMenu);
+	}
+
+	public void MainMenuButtonClicked()
+	{
+		GameManager.Instance.BackToState(GameManager.GameState.MainMenu);
+	}
 }

@@ -96,9 +96,20 @@ public class GamePlayManager : MonoBehaviour
 			return;
 		
 		Game.gameState = Game.GameState.GameOver;
+
+		if (GamePlayGUI.instance.score > GameManager.Instance.gameStats.HighScore)
+			GameManager.Instance.gameStats.HighScore = GamePlayGUI.instance.score;
 		
 		// The popup waits 1 s so the death animation can play.
 		GamePlayGUI.instance.Invoke("ShowGameOverPopup",1f);
+	}
+
+	/// <summary>
+	/// Shows the playing objects that the pause hid.
+	/// </summary>
+	public void ShowAllPlayingObjects()
+	{
+		player.SetActive(true);
 	}
 
 }

@@ -324,6 +324,7 @@ public class MainMenuScreen : BaseMenu
 
     public void DoubleTapPowerCallBack()
     {
+        doulbeTapClick.SetActive(true);
     }
 
     public void StoreCallBack()

@@ -33,6 +33,7 @@ public class PlatformManager : MonoBehaviour
 				platformArrayList = new ArrayList();
 				spawnPoint = startPos;
 				StartCoroutine(GenerateInitialPlatforms());
+				GamePlayManager.instance.StartGame();
 
 	}
 	
@@ -61,6 +62,12 @@ public class PlatformManager : MonoBehaviour
 		temp.position = spawnPoint;
 		spawnPoint = temp.Find("Spwan Point").position;
 		PowerUpGenerator.instance.GenerateRandomPower(spawnPoint);
+		// The daily word's next letter, when there is one, goes in a random lane at the new spawn
+		// point.
+		GameObject alphabet = _DailyChallengeManager.Instance.GetAlphabet();
+		if(alphabet != null)
+			alphabet.transform.position = new Vector3(GameManager.Instance.lanePositions[Random.Range(0, 3)], spawnPoint.y, spawnPoint.z);
+		MoveableTrainGenerator.instance.GenerateTrain(spawnPoint);
 		
 		BlockManager.instance.GenerateBlock(temp.transform.position);
 		

@@ -22,5 +22,6 @@ public class PowerUpGenerator : MonoBehaviour
         // Picks one of the first three lane positions at random, so lanePositions needs at least
         // three entries.
         pos.x = GameManager.Instance.lanePositions[Random.Range(0, 3)];
+        Instantiate(powerUps[Random.Range(0, powerUps.Length)], pos, Quaternion.identity);
     }
 }
