@@ -61,6 +61,15 @@ public class MainMenuScreen : BaseMenu
     }
 
     /// <summary>
+    /// Registers this menu, so the panels pushed over it (missions, daily challenge, store) still
+    /// reach it while it is hidden.
+    /// </summary>
+    void Awake()
+    {
+        instance = this;
+    }
+
+    /// <summary>
     /// The reward handler is subscribed only while this menu is enabled, so coins are granted only
     /// when an ad completes with the menu active.
     /// </summary>
