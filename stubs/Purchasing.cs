@@ -8,14 +8,12 @@ namespace UnityEngine.Purchasing
     public enum ProductType
     {
         Consumable,
-        NonConsumable,
-        Subscription
+        NonConsumable
     }
 
     public enum PurchaseProcessingResult
     {
-        Complete,
-        Pending
+        Complete
     }
 
     public enum PurchaseFailureReason
@@ -173,21 +171,12 @@ namespace UnityEngine.Purchasing
             }
         }
 
+        // No store extensions are available here.
         private class ExtensionProvider : IExtensionProvider
         {
-            private readonly AppleExtensions apple = new AppleExtensions();
-
             public T GetExtension<T>()
             {
-                return apple is T extension ? extension : default(T);
-            }
-        }
-
-        private class AppleExtensions : IAppleExtensions
-        {
-            public void RestoreTransactions(Action<bool> callback)
-            {
-                callback(false);
+                return default(T);
             }
         }
     }

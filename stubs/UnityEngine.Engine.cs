@@ -297,7 +297,14 @@ namespace UnityEngine
                     if (c is MonoBehaviour) Send((MonoBehaviour)c, "OnMouseDown");
                 }
                 UI.Button button = go.GetComponent<UI.Button>();
-                if (button != null && button.interactable) button.onClick.Invoke();
+                try
+                {
+                    if (button != null && button.interactable) button.onClick.Invoke();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e);
+                }
             }
             foreach (MonoBehaviour mb in behaviours.ToArray())
             {

@@ -90,10 +90,6 @@ namespace UnityEngine
         internal bool persistent;
         bool active = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         // Listing typeof(RectTransform) makes a UI object, whose transform is a RectTransform.
         public GameObject(string name, params Type[] components)
         {
@@ -246,11 +242,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.Schedule(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.invokes.RemoveAll(i => i.target == this);
         }
 
         public void CancelInvoke(string methodName)

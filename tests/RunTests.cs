@@ -69,5 +69,7 @@ public class RunTests : GameTest
         Do("wait 0.1");
         Assert.Equal(3, GamePlayGUI.instance.coinsCollected);
         Assert.Equal(3, Stats.CoinsCount);
+        Do("wait 7");
+        Assert.False(PlayerPowerManager.instance.isDoubleCoinsEnabled);
     }
 }
