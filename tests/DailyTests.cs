@@ -47,14 +47,14 @@ public class DailyTests : GameTest
         Do("click PauseBtn", "click MainMenuButton", "wait 1.5");
         Assert.True(Active("DailyChallengeBtn").GetComponent<TransitionScale>().enabled);
         Do("MainMenuScreen.DailyChallengeBtnCallBack");
-        Assert.Equal("1000", Active("RewardText").GetComponent<Text>().text);
+        Assert.Equal("1000", TextOf("RewardText"));
         Assert.NotNull(Active("Day1Tick"));
         Assert.Null(Active("RewardLock"));
         Assert.NotNull(Active("DailyTimer"));
-        string countdown = Active("TimerText").GetComponent<Text>().text;
+        string countdown = TextOf("TimerText");
         Do("wait 1");
-        Assert.Matches(@"^\d+ : \d+ : \d+$", Active("TimerText").GetComponent<Text>().text);
-        Assert.NotEqual(countdown, Active("TimerText").GetComponent<Text>().text);
+        Assert.Matches(@"^\d+ : \d+ : \d+$", TextOf("TimerText"));
+        Assert.NotEqual(countdown, TextOf("TimerText"));
 
         Do("click RewardBtn");
         Assert.Equal(1000, Stats.CoinsCount);
@@ -62,7 +62,7 @@ public class DailyTests : GameTest
         Assert.Null(Active("RewardBtn"));
         Do("wait 1.1");
         Assert.Equal(GameManager.GameState.MainMenu, GameManager.Instance.currentState);
-        Assert.Equal("1000", Active("CoinsText").GetComponent<Text>().text);
+        Assert.Equal("1000", TextOf("CoinsText"));
         Do("MainMenuScreen.PlayButtonClicked", "click PauseBtn", "click MainMenuButton", "wait 1.5");
         Assert.False(Active("DailyChallengeBtn").GetComponent<TransitionScale>().enabled);
     }
@@ -79,7 +79,7 @@ public class DailyTests : GameTest
         Assert.Equal(4, Letters().Length);
         Assert.False(DataManager.data.isChallengeComplete);
         Assert.NotNull(Active("RewardLock"));
-        Assert.Equal("1000", Active("RewardText").GetComponent<Text>().text);
+        Assert.Equal("1000", TextOf("RewardText"));
 
         Do("DailyMissionPanelScript.CloseDailyChallengeBtn", "MainMenuScreen.PlayButtonClicked", "wait 1");
         CollectWord();

@@ -34,7 +34,7 @@ public class GameOverTests : GameTest
         Assert.Equal(GameManager.GameState.MainMenu, GameManager.Instance.currentState);
         Assert.Equal(Game.GameState.Start, Game.gameState);
         Assert.Null(Active("Player"));
-        Assert.Equal(score.ToString(), Active("BestText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal(score.ToString(), TextOf("BestText"));
     }
 
     [Fact]

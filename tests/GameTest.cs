@@ -47,6 +47,11 @@ public abstract class GameTest : IDisposable
         return Host.ActiveObjects().FirstOrDefault(o => o.name == name);
     }
 
+    protected static string TextOf(string name)
+    {
+        return Active(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
     protected static T Find<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectOfType<T>();

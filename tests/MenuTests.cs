@@ -4,11 +4,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static string TextOf(string name)
-    {
-        return Active(name).GetComponent<Text>().text;
-    }
-
     [Fact]
     public void StoreClimbsThePriceLadderAndTheMainMenuFollows()
     {

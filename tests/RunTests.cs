@@ -17,7 +17,7 @@ public class RunTests : GameTest
         Play();
         GamePlayManager.instance.player.GetComponent<CharacterController>().detectCollisions = false;
         Camera camera = Camera.main;
-        Assert.Equal(((int)Runner.transform.position.z - 2).ToString(), Active("ScoreText").GetComponent<Text>().text);
+        Assert.Equal(((int)Runner.transform.position.z - 2).ToString(), TextOf("ScoreText"));
         Assert.Equal(40, Runner.speed);
 
         RunAt(3010);
@@ -59,7 +59,7 @@ public class RunTests : GameTest
         Assert.False(coin.activeSelf);
         Assert.Equal(1, GamePlayGUI.instance.coinsCollected);
         Assert.Equal(1, Stats.CoinsCount);
-        Assert.Equal("1", Active("CoinText").GetComponent<Text>().text);
+        Assert.Equal("1", TextOf("CoinText"));
 
         PowerUp(2);
         Do("wait 0.5");

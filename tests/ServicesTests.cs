@@ -81,7 +81,7 @@ public class ServicesTests : GameTest
     {
         Do("MainMenuScreen.RewardedBtnClick", "MainMenuScreen.RewardedBtnClick");
         Assert.Equal(400, Stats.CoinsCount);
-        Assert.Equal("400", Active("CoinsText").GetComponent<Text>().text);
+        Assert.Equal("400", TextOf("CoinsText"));
 
         ConsoliAds.rewardedVideoAvailable = false;
         try

@@ -5,11 +5,6 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-    static string TextOf(string name)
-    {
-        return Active(name).GetComponent<Text>().text;
-    }
-
     [Fact]
     public void FirstLaunchLocksMissionsAndStartsAnalytics()
     {

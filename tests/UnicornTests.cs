@@ -64,7 +64,7 @@ public class UnicornTests : GameTest
             Do("click DoubleTapPanelBuyBtn");
         }
         Assert.Equal("Unlocked", PlayerPrefs.GetString("Mission5"));
-        Assert.Equal("0", Active("CoinsText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("0", TextOf("CoinsText"));
         Assert.True(MainMenuScreen.Instance.missionCompleteSplash.activeSelf);
 
         Do("click DoubleTapStoreBtn");
