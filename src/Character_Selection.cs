@@ -48,11 +48,6 @@ public class Character_Selection : MonoBehaviour
         CurrentPlayerActive.mainTexture = Colors[_currentPlayerSelected];
         selectBtn.SetActive(true);
         selectBtn.SetActive(true);
-    }
-
-    // Use this for initialization
-    void Start ()
-    {
         coinText.text = "" + GameManager.Instance.gameStats.CoinsCount ;
     }
 	
@@ -217,6 +212,7 @@ public class Character_Selection : MonoBehaviour
                     GamePlayCallBack();
                     PlayerPrefs.SetInt("Purchase", 1);
                     GameManager.Instance.gameStats.PlayerSelect = 1;
+                    GameManager.Instance.TotalCoinsUpdate(GameManager.Instance.gameStats.CoinsCount);
                 }
 
                 // Only shown when the character is still locked and the balance is below the cost.
@@ -243,6 +239,7 @@ public class Character_Selection : MonoBehaviour
                     GameManager.Instance.gameStats.CoinsCount = GameManager.Instance.gameStats.CoinsCount - character2Cost;
                     PlayerPrefs.SetInt("Purchase2", 1);
                     GameManager.Instance.gameStats.PlayerSelect = 2;
+                    GameManager.Instance.TotalCoinsUpdate(GameManager.Instance.gameStats.CoinsCount);
                 }
 
                 if (PlayerPrefs.GetInt("Purchase2") != 1 && GameManager.Instance.gameStats.CoinsCount < character2Cost)

@@ -300,13 +300,13 @@ public class _DailyChallengeManager : MonoBehaviour
         {
             GameManager.Instance.gameStats.RewardDailyChallenge = 1;
             ScriptDontDestory.Instance.isDailyTaskComplete = true;
-            // The reward step goes up once per finished word and wraps to 0 after 7, so rewards
-            // cycle every eight completions.
+            // The reward step goes up once per finished word and wraps to 1 after 7, so rewards
+            // cycle every seven completions.
             GameManager.Instance.gameStats.GetRewardDailyChallenge++;
 
             if ((GameManager.Instance.gameStats.GetRewardDailyChallenge) > 7)
             {
-                GameManager.Instance.gameStats.GetRewardDailyChallenge = 0;
+                GameManager.Instance.gameStats.GetRewardDailyChallenge = 1;
             }
 
 

@@ -15,7 +15,7 @@ public class DoubleTapPowerController : MonoBehaviour
     public Text coinsText, doublePowerText;
     public GameObject notEnoghCoins, mainPopUp,coinBtn;
 
-    void Start()
+    void OnEnable()
     {
         coinsText.text = "" + GameManager.Instance.gameStats.CoinsCount;
     }

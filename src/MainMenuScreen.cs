@@ -156,10 +156,11 @@ public class MainMenuScreen : BaseMenu
         SoundManager.Instance.BGM.volume = 0.4f;
 
 
-        // The saved sound flag is the string "False". Note that _soundOn still starts as true, so
-        // the first Sound() press mutes again rather than unmuting.
+        // The saved sound flag is the string "False". _soundOn follows it, so the first Sound()
+        // press then unmutes.
         if (GameManager.Instance.gameStats.IsSoundOn == "False")
         {
+            _soundOn = false;
             _SoundImage.sprite = _SoundOffSprite;
             SoundManager.Instance.oneshot.mute = true;
             SoundManager.Instance.otherLoop.mute = true;
@@ -189,9 +190,9 @@ public class MainMenuScreen : BaseMenu
             dailyChallengeBtn.GetComponent<TransitionScale>().enabled = false;
         }
 
-        // Missions 0 to 10 are scanned in order, and each one's state overrides the one before.
-        // This means the last mission that is "Unlocked" or "Completed" decides whether the pulse
-        // shows.
+        // Missions 0 to 10 are scanned in order. The pulse shows while any mission is "Unlocked";
+        // a "Completed" one turns it off only when no unlocked one came before.
+        bool anyUnlocked = false;
         for (int i = 0; i < 11; i++)
         {
             string value = PlayerPrefs.GetString("Mission" + i);
@@ -201,12 +202,14 @@ public class MainMenuScreen : BaseMenu
                     break;
 
                 case "Unlocked":
+                    anyUnlocked = true;
                     Instance.missionBtn.GetComponent<TransitionScale>().enabled = true;
                     Instance.missionCompleteSplash.SetActive(true);
                     Instance.missionBtn.GetComponent<TransitionScale>().playForward();
                     break;
 
                 case "Completed":
+                    if (anyUnlocked) break;
                     Instance.missionBtn.GetComponent<TransitionScale>().enabled = false;
                     Instance.missionCompleteSplash.SetActive(false);
                     break;

@@ -3,8 +3,8 @@ using UnityEngine;
 public class MissionsPanel : BaseMenu {
 	public Mission[] mission;
 	private const int totalMission=10;
-	// Use this for initialization
-	void Start () {
+	// Reads the missions' states each time the panel opens.
+	void OnEnable () {
 		for (int i = 0; i < totalMission+1; i++) {
 			switch (PlayerPrefs.GetString ("Mission" + i)) {
 			case "Unlocked":

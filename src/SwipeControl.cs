@@ -12,7 +12,7 @@ public class SwipeControl : MonoBehaviour
 
     public float MaxDubbleTapTime;
     Touch touch;
-    float timeOfSwipe;
+    float timeOfSwipe = float.NegativeInfinity;
     float NewTime;
     public Text touchCounter;
     float count;
@@ -59,9 +59,16 @@ public class SwipeControl : MonoBehaviour
         touchEndingPos = Input.mousePosition;
         touchEndingTime = Time.time;
         float swipeDistance = Vector2.Distance(touchStartingPos, touchEndingPos);
-        // Drags shorter than 20 pixels count as taps and move nothing.
+        // Drags shorter than 20 pixels count as taps and move nothing. A second tap within
+        // MaxDubbleTapTime of the first rides the unicorn.
         if (swipeDistance < 20)
         {
+            NewTime = Time.time;
+            if (NewTime - timeOfSwipe <= MaxDubbleTapTime)
+            {
+                GameManager.Instance.UnicornActiveOnDoubleTap();
+            }
+            timeOfSwipe = NewTime;
             return;
         }
         

@@ -195,12 +195,12 @@ public class _StoreManagers : BaseMenu
                 // The count is bumped before the refresh, so the price saved below is the next
                 // purchase's price, not the one just paid.
                 GameManager.Instance.gameStats.MagnetPowerUpClickCount++;
-                UpdatePowerUps();
                 PlayerPrefs.SetFloat(SaveMagnetTime, GameManager.Instance.gameStats.Magnet_Value);
                 GameManager.Instance.gameStats.CoinsCount = temp;
                 GameManager.Instance.TotalCoinsUpdate(GameManager.Instance.gameStats.CoinsCount);
-                // Adds one per purchase and persists the running value.
-                _MagnetsTime++;
+                UpdatePowerUps();
+                // Adds one per purchase to the saved value and persists it.
+                _MagnetsTime = PlayerPrefs.GetFloat(MagnetTimeString, _MagnetsTime) + 1;
                 PlayerPrefs.SetFloat(MagnetTimeString, _MagnetsTime);
                 PlayerPrefs.SetInt(validMagnetToBuyString, GameManager.Instance.gameStats.VALIDBuyMagnetCoins);
             }
@@ -237,8 +237,8 @@ public class _StoreManagers : BaseMenu
                 PlayerPrefs.SetFloat(SaveFireEmojiTime, GameManager.Instance.gameStats.JetFlying_Value);
                 GameManager.Instance.gameStats.CoinsCount = temp;
                 GameManager.Instance.TotalCoinsUpdate(GameManager.Instance.gameStats.CoinsCount);
-                // Each jet purchase adds two to the persisted flying time.
-                _FlyingTime += 2f;
+                // Each jet purchase adds two to the saved flying time.
+                _FlyingTime = PlayerPrefs.GetFloat(FlyingTimeString, _FlyingTime) + 2f;
                 PlayerPrefs.SetFloat(FlyingTimeString, _FlyingTime);
                 UpdatePowerUps();
                 PlayerPrefs.SetInt(validFireEmojiToBuyString, GameManager.Instance.gameStats.VALIDBuyFlyingJetCoins);
@@ -269,13 +269,13 @@ public class _StoreManagers : BaseMenu
                 DoubleCoinsBar.fillAmount = GameManager.Instance.gameStats.DoubleCoins_Value;
                 temp -= GameManager.Instance.gameStats.VALIDBuyDoubleCoinsDis;
                 GameManager.Instance.gameStats.DoubleCoinPowerUpClickCount++;
-                UpdatePowerUps();
                 PlayerPrefs.SetFloat(SaveDoubleCoinDistance, GameManager.Instance.gameStats.DoubleCoins_Value);
                 GameManager.Instance.gameStats.CoinsCount = temp;
                 GameManager.Instance.TotalCoinsUpdate(GameManager.Instance.gameStats.CoinsCount);
-                // Grows by two per purchase from the inspector value. From the default 10, three
-                // purchases save 16.
-                _DoubleCoinsDistance += 2f;
+                UpdatePowerUps();
+                // Grows by two per purchase from the saved value, or from the inspector value before
+                // any. From the default 10, three purchases save 16.
+                _DoubleCoinsDistance = PlayerPrefs.GetFloat(DoubleCoinsDistanceString, _DoubleCoinsDistance) + 2f;
                 PlayerPrefs.SetFloat(DoubleCoinsDistanceString, _DoubleCoinsDistance);
                 PlayerPrefs.SetInt(validDoubleCoinDistanceToBuyString, GameManager.Instance.gameStats.VALIDBuyDoubleCoinsDis);
             }

@@ -10,25 +10,27 @@ public class _Timer : MonoBehaviour
     public Text timerText;
     void OnEnable()
     {
-       // Truncates to whole minutes. At 14:25:40 this is 865, giving hours 14 and mints 25, so the
-       // display starts near 10 : 35.
-       int _time = (int) System.DateTime.Now.TimeOfDay.TotalMinutes ; // this return total minute of a day
-       hours = _time / 60;
-       mints = _time % 60;
-       seconds = System.DateTime.Now.TimeOfDay.Seconds;
+       // Seconds left until midnight. At 22:08:05 this is 6715, giving 1 : 51 : 55.
+       int _time = 86400 - (int) System.DateTime.Now.TimeOfDay.TotalSeconds;
+       hours = _time / 3600;
+       mints = _time / 60 % 60;
+       seconds = _time % 60;
 
-       // First tick after 0.1 s, then every second. The method is looked up by name.
+       // First tick after 0.1 s, then every second. The method is looked up by name; a tick left
+       // from an earlier opening is cancelled first.
+       CancelInvoke("UpdateTimer");
        InvokeRepeating("UpdateTimer", 0.1f, 1f);
     }
     private void UpdateTimer()
     {
-        if(seconds == 1)
+        if(seconds == 0)
         {
-            mints++;
+            mints--;
             seconds = 59;
-            if(mints == 1)
+            if(mints == -1)
             {
-                hours++;
+                mints = 59;
+                hours--;
             }
         }
         else
@@ -40,17 +42,17 @@ public class _Timer : MonoBehaviour
         // minutes below 10.
         if (seconds < 10)
         {
-            timerText.text = ((int)24 - hours).ToString() + " : " + ((int)60 - mints).ToString() + " : 0" + seconds.ToString();
+            timerText.text = hours.ToString() + " : " + mints.ToString() + " : 0" + seconds.ToString();
         }
         else
         {
-            if(((int)60 - mints) <10)
+            if(mints <10)
             {
-                timerText.text = ((int)24 - hours ).ToString() + " : 0" + ((int)60 - mints).ToString() + " : " + seconds.ToString();
+                timerText.text = hours.ToString() + " : 0" + mints.ToString() + " : " + seconds.ToString();
 
             }
             else
-                timerText.text = ((int)24 - hours).ToString() + " : " + ((int)60 - mints).ToString() + " : " + seconds.ToString();
+                timerText.text = hours.ToString() + " : " + mints.ToString() + " : " + seconds.ToString();
         }
     }
 }
