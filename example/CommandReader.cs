@@ -1,6 +1,7 @@
 // Reads the typed commands, one a line, and plays them to the game as the engine's input, each
 // followed by a frame of 1/30 s.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -42,10 +43,11 @@ public class CommandReader
             case "click":
                 Host.Click(argument);
                 break;
+            case "tap":
             case "swipe":
                 Host.Mouse(Centre, true, false);
                 Frame();
-                Host.Mouse(Centre + Drag(argument), false, true);
+                Host.Mouse(words[0] == "tap" ? Centre : Centre + Drag(argument), false, true);
                 break;
             case "touch":
                 Host.Touch(Centre, TouchPhase.Began);
@@ -58,7 +60,13 @@ public class CommandReader
                 if (argument == "escape") Host.Key(KeyCode.Escape);
                 break;
             case "wait":
-                for (int i = 1; i < Math.Round(float.Parse(argument, System.Globalization.CultureInfo.InvariantCulture) / FrameTime); i++)
+                float seconds;
+                if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                {
+                    output.WriteLine("Unknown command: " + line);
+                    return;
+                }
+                for (int i = 1; i < Math.Round(seconds / FrameTime); i++)
                 {
                     Frame();
                 }
@@ -93,7 +101,7 @@ public class CommandReader
     }
 
     // A UI button: the public method on the active component of that type, or on the active object
-    // of that name, with its int or string argument.
+    // of that name, with its int, bool or string argument; one that does not fit is not called.
     bool Call(string command, string argument)
     {
         string target = command.Substring(0, command.LastIndexOf('.'));
@@ -108,7 +116,15 @@ public class CommandReader
         {
             MethodInfo m = component.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
             if (m == null) continue;
-            object[] args = argument == null ? new object[0] : new object[] { m.GetParameters()[0].ParameterType == typeof(int) ? (object)int.Parse(argument) : argument };
+            object[] args;
+            try
+            {
+                args = argument == null ? new object[0] : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                continue;
+            }
             try
             {
                 m.Invoke(component, args);

@@ -164,7 +164,6 @@ public static class SceneBuilder
 
         GameObject input = Obj("Input", null);
         input.AddComponent<SwipeControl>();
-        input.AddComponent<SwipeController>();
 
         // The player, shown when a run starts
         GameObject player = Obj("Player", null, new Vector3(0, 0, 1.5f), false, "Player");
@@ -172,6 +171,7 @@ public static class SceneBuilder
         controller.center = new Vector3(0, 2, 0);
         controller.size = new Vector3(2, 4, 2);
         PlayerScript playerScript = player.AddComponent<PlayerScript>();
+        player.AddComponent<SwipeController>();
         playerScript.controller = controller;
         playerScript.players = new[] { Obj("Girl", player.transform, default(Vector3), false), Obj("Boy", player.transform, default(Vector3), false) };
         playerScript.jetPackPlane = new[] { Obj("JetPack", player.transform), Obj("JetPack2", player.transform) };
@@ -200,6 +200,8 @@ public static class SceneBuilder
         // Menus
         GameObject canvas = Ui("Canvas", null);
         canvas.AddComponent<Canvas>();
+        // Built first, so its Start (which applies the saved sound-off) runs before GamePlayManager's.
+        MainMenuScreen mainMenu = BuildMainMenu(canvas.transform, skin);
         GameObject saveParticle = Obj("SaveParticle", null, default(Vector3), false);
         GamePlayManager gamePlay = Obj("GamePlayManager", null).AddComponent<GamePlayManager>();
         gamePlay.mainCanvas = canvas;
@@ -208,7 +210,6 @@ public static class SceneBuilder
         gamePlay.playerSaveParticle = saveParticle;
         gamePlay.unicornGirls = riders;
 
-        MainMenuScreen mainMenu = BuildMainMenu(canvas.transform, skin);
         gameManager.total_Coins_Text_MainMenu = mainMenu.lifeTimecoins[0];
         HudController hud = BuildHud(canvas.transform);
 
@@ -334,6 +335,7 @@ public static class SceneBuilder
         shop.coinBtn = Btn(name + "BuyBtn", popUp.transform, shop.DoubleTapBuyerCallBack);
         shop.notEnoghCoins = Label(name + "NotEnoughCoins", popUp.transform, "Not enough coins").gameObject;
         shop.notEnoghCoins.SetActive(false);
+        Btn(name + "NotEnoughCoinsClose", shop.notEnoghCoins.transform, shop.CloseNotEnoughCoinDisable);
         return popUp;
     }
 
