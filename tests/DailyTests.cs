@@ -11,6 +11,13 @@ public class DailyTests : GameTest
         return Host.ActiveObjects().Where(o => o.name.StartsWith("Letter") && o.GetComponent<Image>() != null).Select(o => o.GetComponent<Image>()).ToArray();
     }
 
+    // The countdown on screen, in seconds.
+    static int Countdown()
+    {
+        int[] parts = TextOf("TimerText").Split(" : ").Select(int.Parse).ToArray();
+        return parts[0] * 3600 + parts[1] * 60 + parts[2];
+    }
+
     // Picks up the rest of the day's letters, each laid ahead of the runner as the track lays them
     // (a letter already picked gives nothing, and the next call tries the next one).
     void CollectWord()
@@ -51,10 +58,8 @@ public class DailyTests : GameTest
         Assert.NotNull(Active("Day1Tick"));
         Assert.Null(Active("RewardLock"));
         Assert.NotNull(Active("DailyTimer"));
-        string countdown = TextOf("TimerText");
-        Do("wait 1");
-        Assert.Matches(@"^\d+ : \d+ : \d+$", TextOf("TimerText"));
-        Assert.NotEqual(countdown, TextOf("TimerText"));
+        Do("wait 0.2");
+        Assert.InRange(86400 - (int)DateTime.Now.TimeOfDay.TotalSeconds - Countdown(), 0, 2);
 
         Do("click RewardBtn");
         Assert.Equal(1000, Stats.CoinsCount);
@@ -63,7 +68,12 @@ public class DailyTests : GameTest
         Do("wait 1.1");
         Assert.Equal(GameManager.GameState.MainMenu, GameManager.Instance.currentState);
         Assert.Equal("1000", TextOf("CoinsText"));
-        Do("MainMenuScreen.PlayButtonClicked", "click PauseBtn", "click MainMenuButton", "wait 1.5");
+        Do("MainMenuScreen.DailyChallengeBtnCallBack", "wait 0.2");
+        int shown = Countdown();
+        Do("wait 3");
+        Assert.Equal(shown - 3, Countdown());
+
+        Do("DailyMissionPanelScript.CloseDailyChallengeBtn", "MainMenuScreen.PlayButtonClicked", "click PauseBtn", "click MainMenuButton", "wait 1.5");
         Assert.False(Active("DailyChallengeBtn").GetComponent<TransitionScale>().enabled);
     }
 
@@ -92,6 +102,11 @@ public class DailyTests : GameTest
         Relaunch();
         Play();
         CollectWord();
-        Assert.Equal(0, Stats.GetRewardDailyChallenge);
+        Assert.Equal(1, Stats.GetRewardDailyChallenge);
+        Do("click PauseBtn", "click MainMenuButton", "wait 1.5", "MainMenuScreen.DailyChallengeBtnCallBack");
+        Assert.Equal("1000", TextOf("RewardText"));
+        int coins = Stats.CoinsCount;
+        Do("click RewardBtn");
+        Assert.Equal(coins + 1000, Stats.CoinsCount);
     }
 }

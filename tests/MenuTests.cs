@@ -17,6 +17,7 @@ public class MenuTests : GameTest
         Assert.Equal(1f, PlayerPrefs.GetFloat("MagnetTime"));
         Assert.Equal("200", TextOf("MagnetPrice"));
         Assert.Equal("250", GameManager.Instance.total_Coins_Text_MainMenu.text);
+        Assert.Equal("250", TextOf("StoreCoins"));
 
         Do("_StoreManagers.BuyMagnet", "_StoreManagers.BuyMagnet");
         Assert.Equal(50, Stats.CoinsCount);
@@ -30,10 +31,19 @@ public class MenuTests : GameTest
         Assert.Equal(12f, PlayerPrefs.GetFloat("DoubleCoins"));
         Assert.Equal(100, Stats.CoinsCount);
         Assert.Equal("200", TextOf("JetPrice"));
+        Assert.Equal("100", TextOf("StoreCoins"));
 
         Do("_StoreManagers.CloseStoreCallBack");
         Assert.Equal(GameManager.GameState.MainMenu, GameManager.Instance.currentState);
         Assert.Equal("100", TextOf("CoinsText"));
+
+        // A later launch goes on from the saved durations.
+        Relaunch();
+        Stats.CoinsCount = 2000;
+        Do("MainMenuScreen.StoreCallBack", "_StoreManagers.BuyMagnet", "_StoreManagers.BuyFlyingJet", "_StoreManagers.BuyDoubleCoins");
+        Assert.Equal(3f, PlayerPrefs.GetFloat("MagnetTime"));
+        Assert.Equal(4f, PlayerPrefs.GetFloat("Flying"));
+        Assert.Equal(14f, PlayerPrefs.GetFloat("DoubleCoins"));
     }
 
     [Fact]
@@ -99,8 +109,10 @@ public class MenuTests : GameTest
         Assert.Equal(200, Stats.CoinsCount);
         Assert.Equal(1, Stats.PlayerSelect);
         Assert.Equal(GameManager.GameState.MainMenu, GameManager.Instance.currentState);
+        Assert.Equal("200", TextOf("CoinsText"));
 
         Do("MainMenuScreen.CharacterSelectCallBack", "Character_Selection.OnButtonPress Next");
+        Assert.Equal("200", TextOf("CharacterCoins"));
         Assert.NotNull(Active("SelectBtn"));
         Do("Character_Selection.OnButtonPress Play");
         Assert.Equal(200, Stats.CoinsCount);
@@ -131,5 +143,9 @@ public class MenuTests : GameTest
         Do("MissionsPanel.HomeBtnCallBack");
         Assert.Equal(GameManager.GameState.MainMenu, GameManager.Instance.currentState);
         Assert.Equal("400", TextOf("CoinsText"));
+
+        PlayerPrefs.SetString("Mission5", "Unlocked");
+        Do("MainMenuScreen.MissionsBtnCallBack");
+        Assert.True(Active("Mission5Coins").GetComponent<Button>().interactable);
     }
 }

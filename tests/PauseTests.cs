@@ -23,12 +23,13 @@ public class PauseTests : GameTest
     {
         Pause();
         float z = Runner.transform.position.z;
-        Do("wait 1", "click ResumeButton", "wait 0.3");
+        Do("touch left", "wait 1", "click ResumeButton", "wait 0.3");
         Assert.Equal(Game.GameState.Playing, Game.gameState);
         Assert.Null(Active("Player"));
         Do("wait 0.5");
         Assert.NotNull(Active("Player"));
         Assert.True(Runner.transform.position.z > z);
+        Assert.Equal(1, Runner.currentLane);
         Do("wait 0.5");
         Assert.False(PauseScreenShown());
     }
@@ -36,11 +37,13 @@ public class PauseTests : GameTest
     [Fact]
     public void RestartStartsANewRun()
     {
+        Stats.IsSoundOn = "False";
         Pause();
         Do("click RestartButton", "wait 0.5");
         Assert.Equal(Game.GameState.Playing, Game.gameState);
         Assert.Equal(GameManager.GameState.HUDController, GameManager.Instance.currentState);
         Assert.True(Runner.transform.position.z < 30);
+        Assert.True(SoundManager.Instance.BGM.mute);
     }
 
     [Fact]

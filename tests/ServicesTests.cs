@@ -26,7 +26,6 @@ public class ServicesTests : GameTest
         SoundManager sound = SoundManager.Instance;
         Assert.Same(sound.bgm, sound.BGM.clip);
         Assert.True(sound.BGM.isPlaying);
-        Assert.Equal(0.4f, sound.BGM.volume);
         Do("MainMenuScreen.Sound");
         Assert.True(sound.BGM.mute && sound.oneshot.mute && sound.otherLoop.mute);
         Assert.Equal("False", Stats.IsSoundOn);
@@ -69,10 +68,11 @@ public class ServicesTests : GameTest
         Assert.Same(effects._coinsPickIp, effects._audioSource.lastOneShot);
         effects.TickSound();
         Assert.Same(effects.tickSound, effects.TickAudioSource.lastOneShot);
-        effects.Pause_Resume_GameplaySounds(true);
+        Do("_SoundManager.Pause_Resume_GameplaySounds true", "_SoundManager.Pause_Resume_GameplaySounds yes");
         Assert.True(effects._audioSource.mute && effects.BG_Source.mute);
         Assert.False(effects.TickAudioSource.mute);
-        effects.Pause_Resume_GameplaySounds(false);
+        Assert.Contains("Unknown command: _SoundManager.Pause_Resume_GameplaySounds yes", Output.ToString());
+        Do("_SoundManager.Pause_Resume_GameplaySounds False");
         Assert.False(effects._audioSource.mute || effects.BG_Source.mute);
     }
 

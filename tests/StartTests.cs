@@ -27,6 +27,7 @@ public class StartTests : GameTest
         Stats.PlayerSelect = 2;
         Stats.IsSoundOn = "False";
         PlayerPrefs.SetString("Mission3", "Unlocked");
+        PlayerPrefs.SetString("Mission4", "Completed");
         Relaunch();
 
         Assert.Equal("50", TextOf("CoinsText"));
@@ -39,6 +40,10 @@ public class StartTests : GameTest
         Assert.True(menu.missionBtn.GetComponent<TransitionScale>().enabled);
         Assert.True(menu.missionCompleteSplash.activeSelf);
         Assert.Equal("Unlocked", PlayerPrefs.GetString("Mission3"));
+
+        Do("MainMenuScreen.Sound");
+        Assert.False(SoundManager.Instance.BGM.mute);
+        Assert.Equal("True", Stats.IsSoundOn);
     }
 
     [Fact]

@@ -6,6 +6,9 @@ public class SteerTests : GameTest
     [Fact]
     public void SwipesChangeLanesJumpAndRoll()
     {
+        PlayerScript.instance = null; // as on a first launch: no runner has woken yet
+        Do("touch left");
+        Assert.DoesNotContain("Exception", Output.ToString());
         Play();
         Do("swipe left", "wait 0.3");
         Assert.Equal(0, Runner.currentLane);

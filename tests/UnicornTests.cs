@@ -8,7 +8,9 @@ public class UnicornTests : GameTest
     {
         Stats.CoinsCount = 700;
         Play();
-        Do("GameManager.UnicornActiveOnDoubleTap");
+        Do("tap", "wait 1", "tap");
+        Assert.Null(Active("UnicornPopUp"));
+        Do("tap");
         Assert.NotNull(Active("UnicornPopUp"));
         Assert.Equal(0, Time.timeScale);
         float z = Runner.transform.position.z;
@@ -26,8 +28,9 @@ public class UnicornTests : GameTest
         Do("_StoreManagers.CloseStoreCallBack");
         Assert.Equal(GameManager.GameState.HUDController, GameManager.Instance.currentState);
 
-        Do("DoubleTapPowerController.CloseNotEnoughCoinDisable", "click UnicornPopUpClose");
+        Do("click UnicornPopUpNotEnoughCoinsClose");
         Assert.Null(Active("UnicornPopUpNotEnoughCoins"));
+        Do("click UnicornPopUpClose");
         Assert.Null(Active("UnicornPopUp"));
         Assert.Equal(1, Time.timeScale);
         Do("wait 0.2");
@@ -39,7 +42,7 @@ public class UnicornTests : GameTest
     {
         Stats.UnicornPurchase = 1;
         Play();
-        Do("GameManager.UnicornActiveOnDoubleTap", "wait 1");
+        Do("tap", "tap", "wait 1");
         Assert.Equal(0, Stats.UnicornPurchase);
         Assert.True(PlayerPowerManager.instance.isUnicornRunPower);
         Assert.False(Runner.playerFBX.activeSelf);
@@ -69,5 +72,8 @@ public class UnicornTests : GameTest
 
         Do("click DoubleTapStoreBtn");
         Assert.Null(Active("DoubleTapPanel"));
+        Stats.CoinsCount = 200;
+        Do("MainMenuScreen.DoubleTapPowerCallBack");
+        Assert.Equal("200", TextOf("DoubleTapPanelCoins"));
     }
 }
