@@ -5,7 +5,8 @@ public class DestroyObstacle : MonoBehaviour
 	void OnEnable()
 	{
 		// Polls once a second instead of every frame; the check runs first one second after each
-		// enable.
+		// enable, and a poll left from an earlier enable is cancelled first.
+		CancelInvoke("CheckForCameraPosition");
 		InvokeRepeating("CheckForCameraPosition", 1f, 1f);
 	}
 	

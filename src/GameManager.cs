@@ -79,6 +79,7 @@ public class GameManager : MonoBehaviour
     {
         GameStateChanged(g);
         previousState = currentState;
+        currentState = g;
     }
     void Awake()
     {
@@ -156,13 +157,14 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         // Back on Android opens the exit popup only from the main menu, and shows an interstitial
-        // there.
+        // there unless ads are removed.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (currentState == GameManager.GameState.MainMenu)
             {
                 MenuManager.Instance.PushMenu(GameManager.GameState.ExitPopUp);
-                ConsoliAds.Instance.ShowInterstitial(3);
+                if (gameStats.RemoveAds == "False")
+                    ConsoliAds.Instance.ShowInterstitial(3);
             }
 
         }

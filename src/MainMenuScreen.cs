@@ -342,7 +342,8 @@ public class MainMenuScreen : BaseMenu
     public void StoreCallBack()
     {
         MenuManager.Instance.PushMenu(GameManager.GameState.STORE);
-        ConsoliAds.Instance.ShowInterstitial(4);
+        if (GameManager.Instance.gameStats.RemoveAds == "False")
+            ConsoliAds.Instance.ShowInterstitial(4);
     }
 
     public void DoubleTapStoreBtnCallBack()

@@ -50,7 +50,6 @@ public class MenuManager : MonoBehaviour
     void Show(BaseMenu menu)
     {
         GameManager.Instance.ChangeGameStateTo(menu.state);
-        GameManager.Instance.currentState = menu.state;
         menu.gameObject.SetActive(true);
     }
 }

@@ -20,8 +20,12 @@ public class Mission : MonoBehaviour {
 		GameManager.Instance.gameStats.CoinsCount += coinsOnCompletion;
 		MainMenuScreen.Instance.lifeTimecoins [0].text = GameManager.Instance.gameStats.CoinsCount.ToString ();
 		ScriptDontDestory.Instance.missionCompleteCheck = false;
-		MainMenuScreen.Instance.missionBtn.GetComponent<TransitionScale>().enabled = false;
-		MainMenuScreen.Instance.missionCompleteSplash.SetActive (false);
+		// The pulse and splash stay while another mission is still unlocked.
+		bool anyUnlocked = false;
+		for (int m = 0; m < 11; m++)
+			anyUnlocked |= PlayerPrefs.GetString ("Mission" + m) == "Unlocked";
+		MainMenuScreen.Instance.missionBtn.GetComponent<TransitionScale>().enabled = anyUnlocked;
+		MainMenuScreen.Instance.missionCompleteSplash.SetActive (anyUnlocked);
 		SoundManager.Instance.Play_OneShot (SoundManager.Instance.alphabetSound);
 		if (!MainMenuScreen.Instance.doneParticle.activeSelf) {
 			MainMenuScreen.Instance.doneParticle.SetActive (true);

@@ -10,6 +10,7 @@ public class PlayerPowerManager : MonoBehaviour
 	internal bool isAlphabetEnable;
 	internal bool isUnicornRunPower;
 	internal bool isJetPackJustTurnedOff;
+	Coroutine jetpackCoins;
 	
 	// Use this for initialization
 	void Awake()
@@ -81,13 +82,13 @@ public class PlayerPowerManager : MonoBehaviour
 		// set).
 		Invoke("DisableJetPack",GameManager.Instance.powerDuration + PlayerPrefs.GetFloat("Flying"));
 		
-		StartCoroutine(UpperCoinsScript.instance.CreateJetpackCoins());
+		jetpackCoins = StartCoroutine(UpperCoinsScript.instance.CreateJetpackCoins());
 		
 	}
 	
 	internal void DisableJetPack()
 	{
-		 StopCoroutine(UpperCoinsScript.instance.CreateJetpackCoins());
+		 StopCoroutine(jetpackCoins);
 		
 		UpperCoinsScript.instance.ResetCoins();
 		
@@ -162,6 +163,7 @@ public class PlayerPowerManager : MonoBehaviour
 	{
 		HudController.Instance.doubleTapPower.SetActive(false);
 		HudController.Instance.doubleTapSpriteAnim.SetActive(false);
+		isUnicornRunPower = false;
 		PlayerScript.instance.playerFBX.gameObject.SetActive(true);
 		if (isJetpackEnabled) {
 			PlayerScript.instance.playerFBX.GetComponent<Animation> ().Play ("Flying");

@@ -99,13 +99,12 @@ public class SwipeControl : MonoBehaviour
         }
         else
         {
-            // Downward drags between 45 and 67.5 degrees match no branch and are logged instead of
-            // moving the player.
+            // Downward drags split the same way: 45 to 135 is down.
             if (angle >= 0 && angle < 45)
             {
                 Swiped(SwipeDirection.Left);
             }
-            else if (angle >= 67.5f && angle < 135)
+            else if (angle >= 45 && angle < 135)
             {
                 Swiped(SwipeDirection.Down);
             }

@@ -68,7 +68,7 @@ public class TransitionMove : BaseTween
                     } catch (System.Exception) { }
 
                     break;
-                case TweenType.Loop: t_ = 0f;
+                case TweenType.Loop: t_ = dir_ == 1 ? 0f : currentParam_.duration;
                     // Loop restarts from the side it began on: forward jumps back to from, reverse
                     // back to to.
                     rectTransform_.anchoredPosition = dir_ == 1 ? from : to;

@@ -65,7 +65,7 @@ public class TransitionRotate : BaseTween
                     completeAction.Invoke();
                     completeAction.RemoveAllListeners();
                     break;
-                case TweenType.Loop: t_ = 0f;
+                case TweenType.Loop: t_ = dir_ == 1 ? 0f : currentParam_.duration;
                     transform_.eulerAngles = dir_ == 1 ? Vector3.forward * from : Vector3.forward * to;
                     completeAction.Invoke();
 

@@ -64,7 +64,7 @@ public class TransitionScale : BaseTween
                     completeAction.Invoke();
                     completeAction.RemoveAllListeners();
                     break;
-                case TweenType.Loop: t_ = 0f;
+                case TweenType.Loop: t_ = dir_ == 1 ? 0f : currentParam_.duration;
                     // Loop restarts from the side it began on: forward jumps back to from, reverse
                     // back to to.
                     transform_.localScale = dir_ == 1 ? from : to;

@@ -261,6 +261,11 @@ namespace UnityEngine
         {
             Engine.coroutines.RemoveAll(c => c.owner == this && c.routine == routine);
         }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            Engine.coroutines.Remove(routine);
+        }
     }
 
     public sealed class Coroutine

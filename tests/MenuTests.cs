@@ -87,6 +87,11 @@ public class MenuTests : GameTest
         Assert.Equal(1f, Stats.JetFlying_Value);
         Assert.Equal(14f, PlayerPrefs.GetFloat("Flying"));
         Assert.Equal("True", Stats.RemoveAds);
+
+        // With ads removed, neither the store nor the exit popup shows an interstitial.
+        Do("_StoreManagers.CloseStoreCallBack", "MainMenuScreen.StoreCallBack", "_StoreManagers.CloseStoreCallBack", "key escape");
+        Assert.Equal(GameManager.GameState.ExitPopUp, GameManager.Instance.currentState);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Output.ToString(), "interstitial shown"));
     }
 
     [Fact]

@@ -70,6 +70,18 @@ public class PowerUpTests : GameTest
     }
 
     [Fact]
+    public void AJetpackEndedEarlyStopsItsCoinTrail()
+    {
+        GameManager.Instance.numberOfUpperCoins = 100;
+        Play();
+        PowerUp(1);
+        Do("wait 0.5");
+        PlayerPowerManager.instance.DisableJetPack();
+        Do("wait 2");
+        Assert.Equal(0, Host.ActiveObjects().Count(o => o.name == "Coin(Clone)" && o.transform.position.y == 30));
+    }
+
+    [Fact]
     public void MissionsUnlockAfterThreeMagnetsOrThreeDoubleCoins()
     {
         Play();

@@ -49,15 +49,15 @@ public class SteerTests : GameTest
         Assert.False(Runner.isRolling);
     }
 
-    // Upward drags: under 45 degrees from the left is left, 45 to 135 up, beyond right. Downward
-    // drags between 45 and 67.5 degrees, and drags under 20 pixels, move nothing.
+    // Under 45 degrees from the left is left, 45 to 135 up or down, beyond right. Drags under 20
+    // pixels move nothing.
     [Theory]
-    [InlineData(-100, 90, 0)]
-    [InlineData(100, 90, 2)]
-    [InlineData(-100, -50, 0)]
-    [InlineData(-100, -150, 1)]
-    [InlineData(10, 10, 1)]
-    public void SwipeAngles(float dx, float dy, int lane)
+    [InlineData(-100, 90, 0, false)]
+    [InlineData(100, 90, 2, false)]
+    [InlineData(-100, -50, 0, false)]
+    [InlineData(-100, -150, 1, true)]
+    [InlineData(10, 10, 1, false)]
+    public void SwipeAngles(float dx, float dy, int lane, bool roll)
     {
         Play();
         Host.Mouse(new Vector2(600, 300), true, false);
@@ -66,6 +66,7 @@ public class SteerTests : GameTest
         Do("wait 0.1");
         Assert.Equal(lane, Runner.currentLane);
         Assert.Equal(0f, Runner.transform.position.y);
+        Assert.Equal(roll, Runner.isRolling);
     }
 
     [Fact]

@@ -64,6 +64,30 @@ public class TweenTests : GameTest
     }
 
     [Fact]
+    public void ReverseLoopsReplayFromTheirEnd()
+    {
+        int moves = 0, scales = 0, turns = 0;
+        TransitionMove move = Move(TweenType.Loop, false, 0, () => moves++);
+        TransitionScale scale = new GameObject("Scale", typeof(RectTransform)).AddComponent<TransitionScale>();
+        TransitionRotate rotate = new GameObject("Rotate").AddComponent<TransitionRotate>();
+        scale.type = rotate.type = TweenType.Loop;
+        scale.oneTime = rotate.oneTime = false;
+        scale.transitionParams = rotate.transitionParams = new TransitionParams[0];
+        scale.completeAction = new UnityEvent();
+        scale.completeAction.AddListener(() => scales++);
+        rotate.completeAction = new UnityEvent();
+        rotate.completeAction.AddListener(() => turns++);
+        move.playReverse();
+        scale.playReverse();
+        rotate.playReverse();
+        Do("wait 1.5");
+        Assert.Equal(1, moves);
+        Assert.Equal(1, scales);
+        Assert.Equal(1, turns);
+        Assert.True(X(move) > 40 && X(move) < 60);
+    }
+
+    [Fact]
     public void ScaleAndRotateFollowTheirCurves()
     {
         Do("MainMenuScreen.DailyChallengeBtnCallBack", "wait 1.95");

@@ -57,6 +57,18 @@ public class UnicornTests : GameTest
     }
 
     [Fact]
+    public void AJetpackEndsTheUnicornRun()
+    {
+        Stats.UnicornPurchase = 1;
+        Play();
+        Do("tap", "tap");
+        PowerUp(1);
+        Do("wait 0.5");
+        Assert.True(PlayerPowerManager.instance.isJetpackEnabled);
+        Assert.False(PlayerPowerManager.instance.isUnicornRunPower);
+    }
+
+    [Fact]
     public void MainMenuPanelSellsChargesAndFiveUnlockMission5()
     {
         Stats.CoinsCount = 1500;
