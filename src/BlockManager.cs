@@ -29,18 +29,18 @@ public class BlockManager : MonoBehaviour
 	internal void GenerateBlock (Vector3 pos)
 	{
 		if (testBlocks.Length != 0) {
-			tempBlock = (GameObject)Instantiate (testBlocks [count], pos, Quaternion.identity);
+			tempBlock = Instantiate (testBlocks [count], pos, Quaternion.identity);
 			tempBlock.transform.parent = blockContainer.transform;
 			count++;
 			count = count % testBlocks.Length;
 		} else {
 			if (isFirstBlock) {
-				tempBlock = (GameObject)Instantiate (firstBlock, pos, Quaternion.identity);
+				tempBlock = Instantiate (firstBlock, pos, Quaternion.identity);
 				tempBlock.transform.parent = blockContainer.transform;
 				isFirstBlock = false;
 			} else {
 				int randomIndex = Random.Range (0, blockPrefabs.Length);
-				tempBlock = (GameObject)Instantiate (blockPrefabs [randomIndex], pos, Quaternion.identity);
+				tempBlock = Instantiate (blockPrefabs [randomIndex], pos, Quaternion.identity);
 				tempBlock.transform.parent = blockContainer.transform;
 			}
 		}

@@ -247,7 +247,7 @@ public class GameManager : MonoBehaviour
             // Cancelling first restarts the timer, so a second use extends the run rather than
             // ending it early.
             CancelInvoke("DisableUnicornRun");
-            Invoke("DisableUnicornRun", (float)Instance.unicronPowerDuration);
+            Invoke("DisableUnicornRun", Instance.unicronPowerDuration);
         }
         else if (Instance.gameStats.UnicornPurchase < 1)
         {

@@ -12,7 +12,7 @@ public class MoveableTrainGenerator : MonoBehaviour {
 	internal void GenerateTrain(Vector3 pos)
 	{
 		pos.x = GameManager.Instance.lanePositions[UnityEngine.Random.Range(0, 3)];
-		GameObject go=(GameObject)Instantiate(moveAbleTrains[UnityEngine.Random.Range(0, moveAbleTrains.Length)]);
+		GameObject go=Instantiate(moveAbleTrains[UnityEngine.Random.Range(0, moveAbleTrains.Length)]);
 		go.transform.position = pos;
 		go.transform.parent = this.gameObject.transform;
 

@@ -38,7 +38,7 @@ public class ObjectPooling : MonoBehaviour
 		}
 		else
 		{
-			tempObject = Instantiate(objectToPool[Random.Range(0,objectToPool.Length)],Vector3.zero,Quaternion.identity) as GameObject;
+			tempObject = Instantiate(objectToPool[Random.Range(0,objectToPool.Length)],Vector3.zero,Quaternion.identity);
 			tempObject.transform.parent = transform;
 			objectArrayList.Add(tempObject);
 			return tempObject;

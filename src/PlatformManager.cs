@@ -44,7 +44,7 @@ public class PlatformManager : MonoBehaviour
 			Count++;
 			// Each initial platform uses the next prefab in order, so platform needs at least
 			// minNoOfPlatform entries.
-			GameObject temp = (GameObject)Instantiate(platform[Count-1], spawnPoint, Quaternion.identity);
+			GameObject temp = Instantiate(platform[Count-1], spawnPoint, Quaternion.identity);
 			// The next platform starts at this one's "Spwan Point" child; the name must match
 			// exactly.
 			spawnPoint = temp.transform.Find ("Spwan Point").position;
