@@ -85,8 +85,8 @@ public class BlockScript : MonoBehaviour
 		// Only the first car of a run picks red or green at random, and the cars that follow reuse
 		// that colour.
 		if (currentTrainType == string.Empty) {
-			int a = Random.Range (0, 2);
-			if (a == 0) {
+			int redOrGreen = Random.Range (0, 2);
+			if (redOrGreen == 0) {
 				tempItem = ObjectPoolingManager.instance.redTrainPool.GetObject ();
 				currentTrainType = "Red";
 			} else {

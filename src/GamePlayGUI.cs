@@ -73,8 +73,7 @@ public class GamePlayGUI : MonoBehaviour
 
 
 		// Only one branch can fire per frame, so crossing two thresholds at once applies them on
-		// later frames. The speed check flags are not used in numeric order: 9000 sets speedCheck4
-		// and 14000 sets speedCheck3.
+		// later frames.
 		if (score > 3000 && speedCheck1 == false) {
 			PlayerScript.instance.speed = 45;
 			GamePlayManager.instance.mainCamera.GetComponent<Camera> ().farClipPlane = 200;
@@ -87,20 +86,20 @@ public class GamePlayGUI : MonoBehaviour
 			RenderSettings.fogStartDistance = 120.6f;
 			RenderSettings.fogEndDistance = 165.6f;
 		}
-		else if (score > 9000 && speedCheck4 == false) {
-			speedCheck4 = true;
+		else if (score > 9000 && speedCheck3 == false) {
+			speedCheck3 = true;
 			PlayerScript.instance.speed = 55;
 			GamePlayManager.instance.mainCamera.GetComponent<Camera> ().farClipPlane = 140;
 			RenderSettings.fogStartDistance = 120.6f;
 			RenderSettings.fogEndDistance = 165.6f;
 		}
 
-		else if (score > 14000  && speedCheck3 == false) {
+		else if (score > 14000  && speedCheck4 == false) {
 			PlayerScript.instance.speed = 60;
 			RenderSettings.fogStartDistance = 100.6f;
 			RenderSettings.fogEndDistance = 145.6f;
 			GamePlayManager.instance.mainCamera.GetComponent<Camera> ().farClipPlane = 135;
-			speedCheck3 = true;
+			speedCheck4 = true;
 			}
 
 	}
