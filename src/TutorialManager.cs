@@ -9,7 +9,7 @@ public class TutorialManager : MonoBehaviour
 {
     bool isTutorialPlay = true;
 
-    string value = "Tutorial";
+    string tutorialKey = "Tutorial";
     public static TutorialManager Instance = null;
 
     [Header("____________________________________")]
@@ -25,9 +25,9 @@ public class TutorialManager : MonoBehaviour
         Instance = this;
 
         // A missing key is written as 0 so the tutorial plays on first launch.
-        if (PlayerPrefs.HasKey(value))
+        if (PlayerPrefs.HasKey(tutorialKey))
         {
-            if (PlayerPrefs.GetInt(value, 0) == 0)
+            if (PlayerPrefs.GetInt(tutorialKey, 0) == 0)
             {
                 isTutorialPlay = true;
             }
@@ -38,7 +38,7 @@ public class TutorialManager : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetInt(value, 0);
+            PlayerPrefs.SetInt(tutorialKey, 0);
         }
 
         // Copies the stored "SETCOUNT" value into the static field once when the scene loads.
@@ -117,7 +117,7 @@ public class TutorialManager : MonoBehaviour
     public void TutorailOff()
     {
         // Saving 1 keeps hints off in later sessions as well as this one.
-        PlayerPrefs.SetInt(value, 1);
+        PlayerPrefs.SetInt(tutorialKey, 1);
         isTutorialPlay = false;
     }
 
